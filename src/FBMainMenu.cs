@@ -131,21 +131,16 @@ public class FBMainMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This subtracts every removed ID and every "Invite" request, each rule counted on its own.
+	/// This subtracts each request that is a removed ID or an "Invite" once, even when it is both.
 	/// Example: 5 requests, 1 removed, 1 invite gives 3. It needs setDefaults to have run so
 	/// RemovedRequestIDS is not null.
 	/// </summary>
 	public int RemoveIDsCount ()
 	{
 		int count = 0;
-		for (int i = 0; i < requestsDetails.Count; i++) {
-			if (RemovedRequestIDS.Contains (requestsDetails [i].RequestID)) {
-				count++;
-			}
-		}
 		foreach (RequestData data in requestsDetails) {
 			Debug.Log ("request data : " + data.AskingFor);
-			if (data.AskingFor.Contains ("Invite")) {
+			if (RemovedRequestIDS.Contains (data.RequestID) || data.AskingFor.Contains ("Invite")) {
 				count++;
 			}
 		}
@@ -438,7 +433,7 @@ public class FBMainMenu : MonoBehaviour
 			FB.API (apiQuery, apiMethod, delegate(IGraphResult result) {
 				if(result.Error == null || result.Error == string.Empty) {
 					if (UnityEngine.PlayerPrefs.GetInt (GlobalVariables.sTotalUnlockedLevels) <= 10 || gameConfigs.isFBShareCoinsGive == 0) {
-						if(UnityEngine.Application.loadedLevelName == "TrainSelection") {
+						if(UnityEngine.Application.loadedLevelName == "TruckSelection") {
 							int	coins = UnityEngine.PlayerPrefs.GetInt(GlobalVariables.sCoinsAvaliable);
 							coins += 5000;
 							UnityEngine.PlayerPrefs.SetInt(GlobalVariables.sCoinsAvaliable, coins);
@@ -626,6 +621,9 @@ public class FBMainMenu : MonoBehaviour
 		return false;
 	}
 	 
+	// The page the internet check reads; a run or test may point it at a page on this machine.
+	public static string AuthenticationURL = "http://www.google.com";
+
 	/// <summary>
 	/// Any exception, such as a timeout or DNS failure, is reported as no connection.
 	/// </summary>
@@ -635,7 +633,7 @@ public class FBMainMenu : MonoBehaviour
 		bool translation = false;
 		try
 		{
-			webClient.OpenRead("http://www.google.com");
+			webClient.OpenRead(AuthenticationURL);
 			return true;
 		}
 		catch (Exception)

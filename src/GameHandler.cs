@@ -478,15 +478,16 @@ public class GameHandler : MonoBehaviour
 		//For Level Fail Screen
 		case 2:
             
-			// Returns without changing any screen once either flag is set. This class only clears
-			// these flags, in Start, so whatever ends the level has to set them for this guard to
-			// hold.
+			// Returns without changing any screen once either flag is set. Start clears the flags
+			// and each end-screen case sets its own as it shows its screen, so only the first end
+			// screen goes up.
 			if (isLevelComplete || isLevelFail)
                 
 				return;
 			
 			UI.SetActive (false);
 			LevelFailScreen.SetActive (true);
+			isLevelFail = true;
 			break;
 		
 		//For Level Complete Screen 01
@@ -513,6 +514,7 @@ public class GameHandler : MonoBehaviour
 				LevelCompleteScreen.SetActive (true);
 			}
 				
+			isLevelComplete = true;
 			break;
 		//For Level Complete Screen 02
 		case 4:
@@ -536,6 +538,7 @@ public class GameHandler : MonoBehaviour
 			{
 				LevelCompleteScreen.SetActive (true);
 			}
+			isLevelComplete = true;
 			break;
 		//For Level Complete Screen 03
 		case 5:
@@ -559,6 +562,7 @@ public class GameHandler : MonoBehaviour
 			{
 				LevelCompleteScreen.SetActive (true);
 			}
+			isLevelComplete = true;
 			break;
 		}
 	}

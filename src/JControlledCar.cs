@@ -82,13 +82,13 @@ public class JControlledCar : JCar {
 		camview = 1;
 
 		pausesymbol = GameObject.Find("pause").GetComponent<GUITexture>();
-		guiControl.buttoncalculations(pausesymbol.gameObject.GetComponent<GUITexture>().pixelInset.width, pausesymbol.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
-		pausesymbol.pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+		ScaleController.scaledRected(pausesymbol.gameObject.GetComponent<GUITexture>().pixelInset.width, pausesymbol.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
+		pausesymbol.pixelInset = new Rect(0, 0, Screen.width / ScaleController.yDivValue, Screen.width / ScaleController.yValue);
 		pausesymbol.gameObject.SetActive(false);
 		
 		pausebg = GameObject.Find("pausescreen").GetComponent<GUITexture>();
-		guiControl.buttoncalculations(pausebg.gameObject.GetComponent<GUITexture>().pixelInset.width, pausebg.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
-		pausebg.pixelInset = new Rect(Screen.width / 4.5f, Screen.width / 6.25f, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+		ScaleController.scaledRected(pausebg.gameObject.GetComponent<GUITexture>().pixelInset.width, pausebg.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
+		pausebg.pixelInset = new Rect(Screen.width / 4.5f, Screen.width / 6.25f, Screen.width / ScaleController.yDivValue, Screen.width / ScaleController.yValue);
 		pausebg.transform.position = _pauseposkk;
 		pausebg.gameObject.SetActive(false);
 		
@@ -109,20 +109,20 @@ public class JControlledCar : JCar {
 			GearHelp = GameObject.Find("GearHelp");
 			SteeringHelp = GameObject.Find("SteeringHelp");
 
-			guiControl.buttoncalculations(HelpPop.gameObject.GetComponent<GUITexture>().pixelInset.width, HelpPop.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
-			HelpPop.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+			ScaleController.scaledRected(HelpPop.gameObject.GetComponent<GUITexture>().pixelInset.width, HelpPop.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
+			HelpPop.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / ScaleController.yDivValue, Screen.width / ScaleController.yValue);
 			
-			guiControl.buttoncalculations(AcceleratorHelp.gameObject.GetComponent<GUITexture>().pixelInset.width, AcceleratorHelp.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
-			AcceleratorHelp.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+			ScaleController.scaledRected(AcceleratorHelp.gameObject.GetComponent<GUITexture>().pixelInset.width, AcceleratorHelp.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
+			AcceleratorHelp.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / ScaleController.yDivValue, Screen.width / ScaleController.yValue);
 
-			guiControl.buttoncalculations(BrakeHelp.gameObject.GetComponent<GUITexture>().pixelInset.width, BrakeHelp.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
-			BrakeHelp.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+			ScaleController.scaledRected(BrakeHelp.gameObject.GetComponent<GUITexture>().pixelInset.width, BrakeHelp.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
+			BrakeHelp.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / ScaleController.yDivValue, Screen.width / ScaleController.yValue);
 
-			guiControl.buttoncalculations(GearHelp.gameObject.GetComponent<GUITexture>().pixelInset.width, GearHelp.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
-			GearHelp.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+			ScaleController.scaledRected(GearHelp.gameObject.GetComponent<GUITexture>().pixelInset.width, GearHelp.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
+			GearHelp.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / ScaleController.yDivValue, Screen.width / ScaleController.yValue);
 
-			guiControl.buttoncalculations(SteeringHelp.gameObject.GetComponent<GUITexture>().pixelInset.width, SteeringHelp.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
-			SteeringHelp.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / guiControl.ydashval, Screen.width / guiControl.zval);
+			ScaleController.scaledRected(SteeringHelp.gameObject.GetComponent<GUITexture>().pixelInset.width, SteeringHelp.gameObject.GetComponent<GUITexture>().pixelInset.height, 1280, 480);
+			SteeringHelp.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width / ScaleController.yDivValue, Screen.width / ScaleController.yValue);
 
 			AcceleratorHelp.SetActive(false);
 			BrakeHelp.SetActive(false);
@@ -487,9 +487,9 @@ public class JControlledCar : JCar {
 		}
 	}
 
-	GameObject fallingston;
-	GameObject fallingston1;
-	GameObject fallingston2;
+	public GameObject fallingston;
+	public GameObject fallingston1;
+	public GameObject fallingston2;
 	int tempCount;
 	bool cube1Hit, cube2Hit, cube3Hit;
 	
