@@ -321,6 +321,7 @@ public static class Host
 		foreach (string name in new[] { "WheelFL", "WheelFR", "WheelBL", "WheelBR" })
 			wheels.Add (new JCar.WheelData { col = Make (name, truck, typeof(WheelCollider)).GetComponent<WheelCollider> (), front = name.Contains ("F") });
 		truck.GetComponent<JControlledCar> ().wheels = wheels.ToArray ();
+		truck.GetComponent<JControlledCar> ().toolTrigger = Scene.Find ("ToolTrigger");
 	}
 
 	static GameObject Make (string name, params Type[] components)

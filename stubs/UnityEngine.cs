@@ -948,16 +948,6 @@ namespace UnityEngine
 		{
 			return Math.Abs (value);
 		}
-
-		public static float Min (float a, float b)
-		{
-			return Math.Min (a, b);
-		}
-
-		public static float Max (float a, float b)
-		{
-			return Math.Max (a, b);
-		}
 	}
 
 	public class WWWForm
