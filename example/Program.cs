@@ -171,7 +171,11 @@ public static class Host
 			Console.WriteLine (words [1] + " needs an argument");
 			return;
 		}
-		object[] args = parameters.Select (pi => words.Length > 2 ? Convert.ChangeType (words [2], pi.ParameterType) : pi.DefaultValue).ToArray ();
+		// One word for each argument but the first, which takes the rest (a text before an address).
+		string[] values = words.Length > 2 ? words [2].Split (' ') : new string[0];
+		int first = Math.Max (1, values.Length - parameters.Length + 1);
+		values = values.Length == 0 ? values : new[] { string.Join (" ", values.Take (first)) }.Concat (values.Skip (first)).ToArray ();
+		object[] args = parameters.Select ((pi, i) => i < values.Length ? Convert.ChangeType (values [i], pi.ParameterType) : pi.DefaultValue).ToArray ();
 		object result = method.Invoke (method.IsStatic ? null : target, args);
 		if (method.ReturnType != typeof(void))
 			Console.WriteLine (words [1] + ": " + result);
@@ -373,6 +377,7 @@ public static class Host
 				else if (typeof(Component).IsAssignableFrom (f.FieldType) && f.FieldType.Namespace == "UnityEngine")
 					f.SetValue (script, Find (f.Name, f.FieldType));
 			}
+		// No tool is attached until the truck meets the tool trigger.
 		if (script is JControlledCar)
 			((JControlledCar)script).mg_AttachedTool = null;
 	}
