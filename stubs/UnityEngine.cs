@@ -46,24 +46,23 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a method by name on a script, private ones too, as Unity's messages do.</summary>
-		internal static object Call (object target, string method, object value, bool withValue)
+		internal static void Call (object target, string method, object value)
 		{
 			for (Type t = target.GetType (); t != null && t != typeof(MonoBehaviour); t = t.BaseType) {
 				foreach (MethodInfo m in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (m.Name != method || m.GetParameters ().Length > 1)
 						continue;
-					object[] args = m.GetParameters ().Length == 1 ? new object[] { withValue ? value : null } : new object[0];
+					object[] args = m.GetParameters ().Length == 1 ? new object[] { value } : new object[0];
 					try {
 						object result = m.Invoke (target, args);
 						if (result is IEnumerator && target is MonoBehaviour)
 							((MonoBehaviour)target).StartCoroutine ((IEnumerator)result);
-						return result;
+						return;
 					} catch (TargetInvocationException e) {
 						System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
 					}
 				}
 			}
-			return null;
 		}
 	}
 
@@ -235,19 +234,14 @@ namespace UnityEngine
 
 		public void SendMessage (string methodName)
 		{
-			SendMessage (methodName, null, false);
+			SendMessage (methodName, null);
 		}
 
 		public void SendMessage (string methodName, object value)
 		{
-			SendMessage (methodName, value, true);
-		}
-
-		void SendMessage (string methodName, object value, bool withValue)
-		{
 			foreach (Component c in components.ToList ())
 				if (c is MonoBehaviour && !destroyed)
-					Scene.Call (c, methodName, value, withValue);
+					Scene.Call (c, methodName, value);
 		}
 	}
 
@@ -293,7 +287,7 @@ namespace UnityEngine
 					return;
 				_enabled = value;
 				if (awoken && live)
-					Scene.Call (this, value ? "OnEnable" : "OnDisable", null, false);
+					Scene.Call (this, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
 
@@ -302,16 +296,16 @@ namespace UnityEngine
 			live = active;
 			if (active && !awoken) {
 				awoken = true;
-				Scene.Call (this, "Awake", null, false);
+				Scene.Call (this, "Awake", null);
 			}
 			if (_enabled && awoken)
-				Scene.Call (this, active ? "OnEnable" : "OnDisable", null, false);
+				Scene.Call (this, active ? "OnEnable" : "OnDisable", null);
 		}
 
 		internal override void Remove ()
 		{
 			if (awoken)
-				Scene.Call (this, "OnDestroy", null, false);
+				Scene.Call (this, "OnDestroy", null);
 			base.Remove ();
 		}
 	}
@@ -333,7 +327,7 @@ namespace UnityEngine
 
 		public void Invoke (string methodName, float time)
 		{
-			Scene.Call (this, methodName, null, false);
+			Scene.Call (this, methodName, null);
 		}
 
 		public static void print (object message)
