@@ -74,6 +74,7 @@ public class JControlledCar : JCar {
 		// Static fields keep their values across scene loads, so they are reset here for each
 		// level.
 		ispaused = false;
+		Drag2.truckblast = false;
 		blastsound = GameObject.Find("blastsound");
 		blastsound.gameObject.SetActive(false);
 		standbyobj=GameObject.Find("standby");

@@ -137,6 +137,9 @@ public class TruckTests : GameTest
 		Assert.False (On ("controlsObject") || On ("standby"));
 		Frames ("");
 		Assert.Equal (v.ToString (), Get<Rigidbody> ("cabin").velocity.ToString ());
+		Load ("Level2", "tap StartButton", "");
+		Assert.False (On ("blastsound"));
+		Assert.Null (Get<Rigidbody> ("cabin"));
 	}
 
 	[Fact] // T6
