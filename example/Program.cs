@@ -74,6 +74,15 @@ public static class Host
 		case "button":
 			Input.buttonsDown.Add (rest);
 			break;
+		case "goods":
+			// The goods left on the truck, as the engine's physics would leave them.
+			int goods;
+			if (!int.TryParse (rest, out goods)) {
+				Console.WriteLine ("goods takes a number, not " + rest);
+				return;
+			}
+			selectlevel.goodscount = goods;
+			break;
 		case "hit":
 		case "enter":
 			GameObject other = Named (rest);

@@ -103,8 +103,7 @@ public class TruckTests : GameTest
 	[Fact] // T4
 	public void DestinationWithGoodsCompletes ()
 	{
-		selectlevel.goodscount = 3;
-		Load ("Level1", "tap StartButton", "hit Destination");
+		Load ("Level1", "tap StartButton", "goods 3", "hit Destination");
 		Assert.Equal ("levelcomplete", Application.loadedLevelName);
 		Assert.NotNull (Find ("levelcomplete"));
 	}
@@ -112,12 +111,10 @@ public class TruckTests : GameTest
 	[Fact] // T4: too few goods fail, level 10 wins the game, the dead point fails
 	public void FinishRules ()
 	{
-		selectlevel.goodscount = 7;
-		Load ("Level10", "hit Destination");
+		Load ("Level10", "goods 7", "hit Destination");
 		Assert.True (JControlledCar.levelfail && JControlledCar.finshpointnogoods);
 		Assert.Equal ("Level10", Application.loadedLevelName);
-		selectlevel.goodscount = 8;
-		Frames ("hit Destination");
+		Frames ("goods 8", "hit Destination");
 		Assert.NotNull (Find ("Gamewin"));
 		Load ("Level2", "hit road_DeadPoint");
 		Assert.True (JControlledCar.levelfail);
