@@ -83,6 +83,9 @@ public static class Host
 			}
 			selectlevel.goodscount = goods;
 			break;
+		case "cancel":
+			FB.cancelNextShare = true;
+			break;
 		case "hit":
 		case "enter":
 			GameObject other = Named (rest);

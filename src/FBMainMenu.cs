@@ -312,14 +312,14 @@ public class FBMainMenu : MonoBehaviour
 
 	private void ShareCallBack (IShareResult response)
 	{
-		if (response.Error == null || response.Error == string.Empty) {
+		if ((response.Error == null || response.Error == string.Empty) && !response.Cancelled) {
 			BikeSelectionHandler.mee.totalCoins = BikeSelectionHandler.mee.totalCoins + GameConfigs2015.FBShare_Coins;
 			SelectCar.Instance.totalCost.text = string.Empty + BikeSelectionHandler.mee.totalCoins;
 			UnityEngine.PlayerPrefs.SetInt (gameEnum.Score, BikeSelectionHandler.mee.totalCoins);
 			PushNotificator.setPushTag ("FBSh", "1");
-			// Null or empty Error counts as success. FBShare_Coins is always added to the saved
-			// score. The isFBShareCoinsGive bonus needs more than 10 unlocked levels and a nonzero
-			// config, and then pays once per run through SharedDone.
+			// Null or empty Error, not cancelled, counts as success. FBShare_Coins is always added
+			// to the saved score. The isFBShareCoinsGive bonus needs more than 10 unlocked levels and
+			// a nonzero config, and then pays once per run through SharedDone.
 			if (UnityEngine.PlayerPrefs.GetInt (GlobalVariables.sTotalUnlockedLevels) <= 10 || gameConfigs.isFBShareCoinsGive == 0) {
 				gameConfigs.mee.jarToast ("Successfully shared..!");
 			}

@@ -66,6 +66,9 @@ namespace Facebook.Unity
 	{
 		public const string TestUserId = "100000000000001";
 
+		/// <summary>Set by the host: the player closes the next share dialog without sharing.</summary>
+		public static bool cancelNextShare;
+
 		static HideUnityDelegate hideUnity;
 		static int nextId;
 		static Dictionary<string, List<Dictionary<string, string>>> graph = new Dictionary<string, List<Dictionary<string, string>>> ();
@@ -147,6 +150,11 @@ namespace Facebook.Unity
 
 		public static void ShareLink (Uri contentURL, string contentTitle, string contentDescription, Uri photoURL, FacebookDelegate<IShareResult> callback)
 		{
+			if (cancelNextShare) {
+				cancelNextShare = false;
+				Answer (callback, new Result { Cancelled = true, RawResult = "{\"cancelled\":true}" });
+				return;
+			}
 			string id = Post ("/me/feed", new Dictionary<string, string> {
 				{ "link", contentURL == null ? "" : contentURL.ToString () },
 				{ "name", contentTitle },

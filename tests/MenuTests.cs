@@ -168,7 +168,10 @@ public class MenuTests : GameTest
 	public void F5_DialogShareAddsCoinsToTheScoreAndShowsThem ()
 	{
 		PlayerPrefs.SetInt (gameEnum.Score, 40);
-		Load ("Menu", "load TruckSelection", "send FBMainMenu ShareLevelCompleteNormal");
+		Load ("Menu", "load TruckSelection", "cancel", "send FBMainMenu ShareLevelCompleteNormal");
+		Assert.Equal (40, PlayerPrefs.GetInt (gameEnum.Score));
+		Assert.False (PushNotificator.tags.ContainsKey ("FBSh"));
+		Frames ("send FBMainMenu ShareLevelCompleteNormal");
 		Assert.Equal (140, PlayerPrefs.GetInt (gameEnum.Score));
 		Assert.Equal ("140", Get<SelectCar> ("TruckSelection").totalCost.text);
 		Assert.Contains ("I cleared Level", FB.GraphList ("me/feed").Single () ["description"]);
