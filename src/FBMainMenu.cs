@@ -428,7 +428,7 @@ public class FBMainMenu : MonoBehaviour
 			var apiQuery = "/me/feed";
 			var apiMethod = HttpMethod.POST;
 			var parameters = new Dictionary<string, string> {
-				{"link", GAME_URL_URI + "index.php?id=Truck Adventure 2016&msg=" + message }
+				{"link", GAME_URL_URI + "index.php?id=" + Uri.EscapeDataString ("Truck Adventure 2016") + "&msg=" + Uri.EscapeDataString (message) }
 			};
 			FB.API (apiQuery, apiMethod, delegate(IGraphResult result) {
 				if(result.Error == null || result.Error == string.Empty) {
@@ -633,8 +633,9 @@ public class FBMainMenu : MonoBehaviour
 		bool translation = false;
 		try
 		{
-			webClient.OpenRead(AuthenticationURL);
-			return true;
+			using (webClient)
+			using (webClient.OpenRead(AuthenticationURL))
+				return true;
 		}
 		catch (Exception)
 		{
@@ -653,6 +654,7 @@ public class FBMainMenu : MonoBehaviour
 		texture.Apply ();
 
 		byte[] screenshot = texture.EncodeToPNG ();
+		Destroy (texture);
 		
 		var wwwForm = new WWWForm ();
 		wwwForm.AddBinaryData ("image", screenshot, "Screenshot.png");

@@ -138,7 +138,7 @@ public class MenuTests : GameTest
 		Assert.Contains ("publish_actions", AccessToken.CurrentAccessToken.Permissions);
 		Dictionary<string, string> post = FB.GraphList ("/me/feed").Single ();
 		Assert.StartsWith ("http://share.example/game/fb/index.php?id=", post ["link"]);
-		Assert.Contains ("I love playing", post ["link"]);
+		Assert.Contains ("I love playing", Uri.UnescapeDataString (post ["link"]));
 		Assert.Equal (5000, Coins);
 		Assert.Contains ("5000 coins", LastToast);
 		Assert.Equal ("1", PushNotificator.tags ["FBShapi"]);
@@ -149,7 +149,7 @@ public class MenuTests : GameTest
 	{
 		SignIn ();
 		Frames ("load levelcomplete", "", "send FBMainMenu ShareLevelComplete");
-		Assert.Contains ("Level 1 ", FB.GraphList ("me/feed").Single () ["link"]);
+		Assert.Contains ("Level 1 ", Uri.UnescapeDataString (FB.GraphList ("me/feed").Single () ["link"]));
 		Assert.Equal (0, Coins);
 		Assert.EndsWith ("(Successfully shared..! )", LastToast);
 
