@@ -10,7 +10,7 @@ public class HudTests : GameTest
 
 	static void To (int i) => GameHandler.mee.SetToCurrentScreen (i);
 
-	[Fact] // G1
+	[Fact]
 	public void LevelStartSetsTruckGoodsTimeAndTutorial ()
 	{
 		SelectCar.TruckCount = 2;
@@ -22,7 +22,7 @@ public class HudTests : GameTest
 		Assert.Equal ("Goods: 3/4", Get<GUIText> ("NoOfGoods").text);
 	}
 
-	[Fact] // G1: each level's goods target is the one the truck's finish checks; one goods group; the chosen truck at the level's start
+	[Fact] // each level's goods target is the one the truck's finish checks; one goods group; the chosen truck at the level's start
 	public void LevelTableMatchesFinishRule ()
 	{
 		for (int l = 1; l <= 10; l++) {
@@ -38,7 +38,7 @@ public class HudTests : GameTest
 		}
 	}
 
-	[Fact] // G2
+	[Fact]
 	public void PauseTapStopsAndResumeRestarts ()
 	{
 		Load ("Levels", "", "tap BTN_Pause");
@@ -49,7 +49,7 @@ public class HudTests : GameTest
 		Assert.True (On ("UI") && !On ("pauseScreen") && Time.timeScale == 1);
 	}
 
-	[Fact] // G3
+	[Fact]
 	public void FailScreenShows ()
 	{
 		Load ("Levels", "", "send GameHandler SetToCurrentScreen 2");
@@ -57,7 +57,7 @@ public class HudTests : GameTest
 		Assert.False (On ("UI"));
 	}
 
-	[Theory] // G3: rate-me popup per complete case and level, or the complete screen
+	[Theory] // rate-me popup per complete case and level, or the complete screen
 	[InlineData (3, 3, 0, "RateMeScreen")]
 	[InlineData (6, 4, 0, "RateMeScreen2")]
 	[InlineData (9, 5, 0, "RateMeScreen3")]
@@ -76,7 +76,7 @@ public class HudTests : GameTest
 		Assert.Equal (new[] { expected }, Shown ("LevelCompleteScreen", "RateMeScreen", "RateMeScreen2", "RateMeScreen3", "UI"));
 	}
 
-	[Fact] // G3: after an end screen no other screen and no control input
+	[Fact] // after an end screen no other screen and no control input
 	public void EndScreenBlocksOthersAndInput ()
 	{
 		Load ("Levels", "");
@@ -94,7 +94,7 @@ public class HudTests : GameTest
 		Assert.False (On ("LevelFailScreen"));
 	}
 
-	[Fact] // G4
+	[Fact]
 	public void GearCameraPedalsAndTutorial ()
 	{
 		Load ("Levels", "", "tap _gear");
@@ -112,7 +112,7 @@ public class HudTests : GameTest
 		Assert.Equal ("AcceleratorUp", Get<GUITexture> ("CarAccelerator").texture.name);
 	}
 
-	[Fact] // G4: any press ends the tutorial for good; it does not show on the next play
+	[Fact] // any press ends the tutorial for good; it does not show on the next play
 	public void TutorialOnlyUntilFirstPress ()
 	{
 		Load ("Levels", "", "tap 1200 700");
@@ -121,7 +121,7 @@ public class HudTests : GameTest
 		Assert.False (On ("TEX_TUTORIAL"));
 	}
 
-	[Fact] // C1
+	[Fact]
 	public void NextCameraCyclesObjects ()
 	{
 		Load ("Levels", "button NextCamera");

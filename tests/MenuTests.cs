@@ -46,7 +46,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F1_StartUpTellsTheStateAndChecksTheInternet ()
+	public void StartUpTellsTheStateAndChecksTheInternet ()
 	{
 		List<bool> told = new List<bool> ();
 		FBMainMenu.LoggedInEvent += told.Add;
@@ -59,7 +59,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F1_InternetCheckIsFalseWhenNothingAnswersOrNoNetwork ()
+	public void InternetCheckIsFalseWhenNothingAnswersOrNoNetwork ()
 	{
 		FBMainMenu.AuthenticationURL = "http://127.0.0.1:1/";
 		Assert.False (FBMainMenu.HasInternetConnection ());
@@ -68,7 +68,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F1_SignedInAlreadyRefreshesRequests ()
+	public void SignedInAlreadyRefreshesRequests ()
 	{
 		FB.LogInWithReadPermissions (new List<string> { "public_profile" }, r => { });
 		Frames ("request Invite", "request Life");
@@ -80,7 +80,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F2_LoginButtonSignsInThenOut ()
+	public void LoginButtonSignsInThenOut ()
 	{
 		List<bool> told = new List<bool> ();
 		FBMainMenu.LoggedInEvent += told.Add;
@@ -97,7 +97,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F2_ShareOnLoginSharesOnceAsAskedAndNotOverAPopup ()
+	public void ShareOnLoginSharesOnceAsAskedAndNotOverAPopup ()
 	{
 		FBMainMenu.IsShareOnLoggedIn = true;
 		SignIn ();
@@ -120,7 +120,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F3_PendingRequestsCountEachRequestOnce ()
+	public void PendingRequestsCountEachRequestOnce ()
 	{
 		SignIn ();
 		Frames ("request Invite", "request Life", "request Invite", "request Life", "send FBMainMenu RefreshRequests");
@@ -131,7 +131,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F4_ApiShareAsksForPublishPostsAndPays ()
+	public void ApiShareAsksForPublishPostsAndPays ()
 	{
 		SignIn ();
 		Frames ("load TruckSelection", "send FBMainMenu ShareLevelComplete");
@@ -145,7 +145,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F4_ApiShareCoinRules ()
+	public void ApiShareCoinRules ()
 	{
 		SignIn ();
 		Frames ("load levelcomplete", "", "send FBMainMenu ShareLevelComplete");
@@ -165,7 +165,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F5_DialogShareAddsCoinsToTheScoreAndShowsThem ()
+	public void DialogShareAddsCoinsToTheScoreAndShowsThem ()
 	{
 		PlayerPrefs.SetInt (gameEnum.Score, 40);
 		Load ("Menu", "load TruckSelection", "cancel", "send FBMainMenu ShareLevelCompleteNormal");
@@ -181,7 +181,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F5_DialogShareBonusIsPaidOnceARunAndCanBeTurnedOff ()
+	public void DialogShareBonusIsPaidOnceARunAndCanBeTurnedOff ()
 	{
 		PlayerPrefs.SetInt (GlobalVariables.sTotalUnlockedLevels, 11);
 		Load ("Menu", "load TruckSelection", "send FBMainMenu InviteShare", "send FBMainMenu InviteShare");
@@ -194,7 +194,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F6_AndroidSharesJoinTextAndAddress ()
+	public void AndroidSharesJoinTextAndAddress ()
 	{
 		Load ("Menu");
 		Menu.TwitterShare ("Play", "http://share.example/");
@@ -205,7 +205,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F7_LikePostsWhenSignedInAndLogsTheErrorWhenNot ()
+	public void LikePostsWhenSignedInAndLogsTheErrorWhenNot ()
 	{
 		StringWriter log = new StringWriter ();
 		TextWriter console = Console.Out;
@@ -223,7 +223,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F8_ScreenshotIsUploadedWithItsMessage ()
+	public void ScreenshotIsUploadedWithItsMessage ()
 	{
 		SignIn ();
 		Frames ("send FBMainMenu TakeScreenshot");
@@ -234,7 +234,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void F9_EscapeAndTheSdkCoveringTheGame ()
+	public void EscapeAndTheSdkCoveringTheGame ()
 	{
 		Assert.False (FBMainMenu.OnEscape ());
 		int closed = 0;
@@ -250,7 +250,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void S1_SettingsScaleFadeAndButtons ()
+	public void SettingsScaleFadeAndButtons ()
 	{
 		Screen.width = 1920;
 		Load ("Settings", "");
@@ -266,7 +266,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void R1_StoreShowsCoinsAndBillingAnswersUnpaid ()
+	public void StoreShowsCoinsAndBillingAnswersUnpaid ()
 	{
 		PlayerPrefs.SetInt (gameEnum.Score, 1234);
 		Load ("Store", "", "tap NoAds_Buy", "tap UnlockAllTruck_Buy", "tap UnlockAllLevel_Buy", "tap UnlockAll_Buy", "tap moregames");
@@ -278,7 +278,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void R1_HiddenBuyButtonBuysNothingAndBackReturnsToTheOpener ()
+	public void HiddenBuyButtonBuysNothingAndBackReturnsToTheOpener ()
 	{
 		StoreHandler.previuosScene = "TruckSelection";
 		Load ("Store", "");

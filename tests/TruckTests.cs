@@ -11,7 +11,7 @@ public class TruckTests : GameTest
 
 	static bool On (string name) => Find (name).activeSelf;
 
-	[Fact] // T1
+	[Fact]
 	public void AwakeSetsUpLevel ()
 	{
 		Screen.width = 640;
@@ -23,7 +23,7 @@ public class TruckTests : GameTest
 		Assert.True (Get<Rigidbody> ("Truck").isKinematic);
 	}
 
-	[Fact] // T1: level number from the scene name, light on 4, 6, 8 only, help hidden on level 1 only
+	[Fact] // level number from the scene name, light on 4, 6, 8 only, help hidden on level 1 only
 	public void LevelNumberAndLight ()
 	{
 		for (int l = 2; l <= 10; l++) {
@@ -34,7 +34,7 @@ public class TruckTests : GameTest
 		}
 	}
 
-	[Fact] // T2
+	[Fact]
 	public void StartShowsControlsAndCameraCycles ()
 	{
 		Load ("Level1", "tap StartButton");
@@ -49,7 +49,7 @@ public class TruckTests : GameTest
 		Assert.Equal (1, JControlledCar.camview);
 	}
 
-	[Fact] // T3
+	[Fact]
 	public void PedalsSteeringGearAndKeys ()
 	{
 		Load ("Level1", "tap StartButton", "hold accelerator");
@@ -70,7 +70,7 @@ public class TruckTests : GameTest
 		Assert.Equal (JCar.JWheelType.Front, Car.wheelDrive);
 	}
 
-	[Fact] // T3: automatic gearbox: reverse press, forward press, shift up over shiftUpRPM, down under shiftDownRPM
+	[Fact] // automatic gearbox: reverse press, forward press, shift up over shiftUpRPM, down under shiftDownRPM
 	public void AutomaticGearbox ()
 	{
 		Load ("Level1", "tap StartButton", "hold accelerator");
@@ -86,7 +86,7 @@ public class TruckTests : GameTest
 		Assert.Equal (1, Car.CurrentGear);
 	}
 
-	[Fact] // T3: T key cycles Back → Front → All → Back, clears the wheels, drives only the named wheels
+	[Fact] // T key cycles Back → Front → All → Back, clears the wheels, drives only the named wheels
 	public void DriveCycle ()
 	{
 		Load ("Level1", "tap StartButton", "hold accelerator");
@@ -100,7 +100,7 @@ public class TruckTests : GameTest
 		Assert.Equal (new float[] { 0, 0, -5600, -5600 }, Torques ());
 	}
 
-	[Fact] // T4
+	[Fact]
 	public void DestinationWithGoodsCompletes ()
 	{
 		Load ("Level1", "tap StartButton", "goods 3", "hit Destination");
@@ -108,7 +108,7 @@ public class TruckTests : GameTest
 		Assert.NotNull (Find ("levelcomplete"));
 	}
 
-	[Fact] // T4: too few goods fail, level 10 wins the game, the dead point fails
+	[Fact] // too few goods fail, level 10 wins the game, the dead point fails
 	public void FinishRules ()
 	{
 		Load ("Level10", "goods 7", "hit Destination");
@@ -120,7 +120,7 @@ public class TruckTests : GameTest
 		Assert.True (JControlledCar.levelfail);
 	}
 
-	[Fact] // T5
+	[Fact]
 	public void ObstacleBlowsTruckApart ()
 	{
 		Load ("Level1", "tap StartButton", "hit obstacle", "");
@@ -139,7 +139,7 @@ public class TruckTests : GameTest
 		Assert.Null (Get<Rigidbody> ("cabin"));
 	}
 
-	[Fact] // T6
+	[Fact]
 	public void ToolTriggerHingesTool ()
 	{
 		Load ("Level1", "tap StartButton", "enter ToolTrigger");
@@ -151,7 +151,7 @@ public class TruckTests : GameTest
 		Assert.False (On ("ToolTrigger"));
 	}
 
-	[Fact] // T6: each stone hitter sets its own rocks off and is destroyed
+	[Fact] // each stone hitter sets its own rocks off and is destroyed
 	public void StoneHitters ()
 	{
 		Load ("Level1", "tap StartButton");
@@ -162,7 +162,7 @@ public class TruckTests : GameTest
 		}
 	}
 
-	[Fact] // T7
+	[Fact]
 	public void PauseIconPauses ()
 	{
 		Load ("Level1", "tap StartButton", "tap CameraButton", "tap CameraButton", "tap pause");
@@ -172,7 +172,7 @@ public class TruckTests : GameTest
 		Assert.Equal (1, JControlledCar.camview);
 	}
 
-	[Fact] // T7, T2: pause icon before start does nothing; view 2 kept on pause; camera button ignored while paused
+	[Fact] // pause icon before start does nothing; view 2 kept on pause; camera button ignored while paused
 	public void PauseRules ()
 	{
 		Load ("Level1", "tap pause");
