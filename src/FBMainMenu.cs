@@ -277,8 +277,7 @@ public class FBMainMenu : MonoBehaviour
 
 		getDynamicGameURL ();
 
-		string msg = string.Empty;
-		msg = "Yes! I cleared Level "+ LevelCompleteHandler.unlocklevel +" in Truck Adventure 2016, Play for free and see how you measure up!";
+		string msg = "Yes! I cleared Level "+ LevelCompleteHandler.unlocklevel +" in Truck Adventure 2016, Play for free and see how you measure up!";
 		
 		FB.ShareLink (GAME_URL_URI, GAME_CAPTION, msg, GAME_ICON_URL_URI, ShareCallBack);
 	}
@@ -630,7 +629,6 @@ public class FBMainMenu : MonoBehaviour
 	private static bool CheckAuthentication()
 	{
 		var webClient = new WebClient ();
-		bool translation = false;
 		try
 		{
 			using (webClient)

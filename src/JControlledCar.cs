@@ -419,8 +419,7 @@ public class JControlledCar : JCar {
 	}
 
 	void setPositionBasedOnTool() {
-		Vector3 _position = Vector3.zero;
-		_position = new Vector3 (0,0,-4);
+		Vector3 _position = new Vector3 (0,0,-4);
 		// A temporary child turns local (0,0,-4) into a world position, which follows the truck's
 		// rotation and scale. That puts the tool 4 local units behind the truck.
 		GameObject _location = new GameObject ();
